@@ -7,6 +7,7 @@ using System.Threading;
 using ResourcesLib;
 using StatisticsLib;
 using StatisticsServer;
+using ToolKitsLib.SystemLib;
 using Xunit;
 
 namespace Tests
@@ -76,6 +77,8 @@ namespace Tests
             Assert.Equal(ClientPath.STATISTICS_DATA_UUID, e["uuid"]);
             Assert.Equal("100005753", e["ch"]);
             Assert.Equal("WIFI", e["nettype"]);
+            Assert.Equal(SystemUtility.GetMacAddress(), e["mac"]);
+            Assert.Equal(SystemUtility.GetOSName(), e["operation"]);
 
             Assert.True(ClientStatistics.Statistics_Emulator(ClientStatisticsAction.emulator_download, "2.1"));
             Assert.Equal("2.1", WaitForEvent("emulator_download", "")["a1"]);
