@@ -159,6 +159,7 @@ namespace Tests
             Assert.Equal("", e["a1"]);
             Assert.Equal("", e["ucid"]);
 
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9021");
             try
             {
@@ -166,7 +167,7 @@ namespace Tests
             }
             finally
             {
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9020");
+                WebRequest.DefaultWebProxy = proxy;
             }
         }
     }

@@ -22,10 +22,9 @@ namespace StatisticsServer
         private const string SECRET_KEY = "YOUR_SECRET_KEY";
 
         /// <summary>
-        /// Every event received, the size of each batch, and each install record with "signOk".
+        /// Every event received, and each install record with "signOk".
         /// </summary>
         public readonly List<Dictionary<string, object>> Events = new List<Dictionary<string, object>>();
-        public readonly List<int> Batches = new List<int>();
         public readonly List<Dictionary<string, object>> Installs = new List<Dictionary<string, object>>();
 
         private readonly HttpListener listener = new HttpListener();
@@ -101,7 +100,6 @@ namespace StatisticsServer
                     Console.WriteLine("event: action=" + e["action"] + " a1=" + e["a1"] + " a2=" + e["a2"] + " a3=" + e["a3"]
                         + " uuid=" + e["uuid"] + " ch=" + e["ch"] + " nettype=" + e["nettype"]);
                 }
-                Batches.Add(events.Count);
             }
             return "{\"code\":0,\"recorded\":" + events.Count + "}";
         }
