@@ -110,6 +110,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ReportsQueuedWhileBatchesAreTakenAreEachTakenOnce()
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            Thread client = new Thread(() =>
+            {
+                for (int i = 0; i < 20000; i++)
+                {
+                    ClientStatistics.Statistics_Platform_MyGame("mygame_race", "r" + i);
+                }
+            });
+            client.Start();
+            string taken = "", batch = "";
+            while (client.IsAlive || batch != "")
+            {
+                batch = StatisticsManager.GetInstance().CombinaJSONData();
+                taken += batch;
+            }
+            Assert.Equal(20000, taken.Split(new[] { "\"mygame_race\"" }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
         public void StopCachesWhatIsQueuedAndTheCacheIsReplayed()
         {
             SynchronizationContext.SetSynchronizationContext(null);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Text;
 
 using System.IO;
@@ -31,7 +32,7 @@ namespace StatisticsLib
         /// Created lazily by GetInstance. The worker and the queue are shared by every caller.
         /// </summary>
         private static StatisticsManager instance;
-        private Queue<StatisticsData> observer_Queue = new Queue<StatisticsData>();
+        private ConcurrentQueue<StatisticsData> observer_Queue = new ConcurrentQueue<StatisticsData>();
         
         /// <summary>
         /// DoWork is attached here only, so it happens once for the process's single instance.
@@ -389,7 +390,11 @@ namespace StatisticsLib
                     }
 
                     // Dequeued events are gone even if the POST later fails.
-                    StatisticsData data = observer_Queue.Dequeue();
+                    StatisticsData data;
+                    if (!observer_Queue.TryDequeue(out data))
+                    {
+                        break;
+                    }
                     
                     // Null fields become "" on the stored object. The concatenation below would
                     // print a null as empty text anyway.
