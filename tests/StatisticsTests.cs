@@ -174,10 +174,11 @@ namespace Tests
             SynchronizationContext.SetSynchronizationContext(null);
             Assert.Equal("", StatisticsManager.GetInstance().SendStatistics());
 
-            StatisticsManager.GetInstance().AddTask(new StatisticsData { Action = "null_fields", A1 = null, A3 = "n1", UCID = null });
+            StatisticsManager.GetInstance().AddTask(new StatisticsData { Action = "null_fields", A1 = null, A2 = "\"Star\" C:\\Games", A3 = "n1", UCID = null });
             StatisticsManager.GetInstance().SendStatistics();
             Dictionary<string, object> e = WaitForEvent("null_fields", "n1");
             Assert.Equal("", e["a1"]);
+            Assert.Equal("\"Star\" C:\\Games", e["a2"]);
             Assert.Equal("", e["ucid"]);
 
             IWebProxy proxy = WebRequest.DefaultWebProxy;

@@ -6,6 +6,7 @@ using System.Text;
 using System.IO;
 using System.ComponentModel;
 using System.Threading;
+using System.Web;
 
 using Microsoft.Win32;
 
@@ -400,16 +401,16 @@ namespace StatisticsLib
                     // print a null as empty text anyway.
                     CheckStatisticsData(data);
 
-                    // cpu, resolution and ip are always sent empty. The field values are inserted
-                    // as they are, without escaping.
+                    // cpu, resolution and ip are always sent empty. The event's field values are
+                    // escaped as JSON strings.
                     strBuilder.Append("{\"version\":\"" + ClientPath.STATISTICS_DATA_VERSION + "\",\"uuid\":\"" + ClientPath.STATISTICS_DATA_UUID
                             + "\",\"ch\":\"" + ClientPath.STATISTICS_DATA_CH + "\",\"cpu\":\"" + ""
                             + "\",\"resolution\":\"" + "" + "\",\"mac\":\"" + ClientPath.STATISTICS_DATA_MAC + "\",\"operation\":\"" + ClientPath.STATISTICS_DATA_OPERATION
-                            + "\",\"nettype\":\"" + ClientPath.STATISTICS_DATA_NETTYPE + "\",\"ip\":\"" + "" + "\",\"action\":\"" + data.Action + "\",\"a1\":\"" + data.A1
-                            + "\",\"a2\":\"" + data.A2 + "\",\"a3\":\"" + data.A3 + "\",\"region\":\"" + data.Region + "\",\"p1\":\"" + data.P1
-                            + "\",\"p2\":\"" + data.P2 + "\",\"p3\":\"" + data.P3 + "\",\"position\":\"" + data.Position + "\",\"ad\":\"" + data.AD
-                            + "\",\"ad_position\":\"" + data.AD_Position + "\",\"ucid\":\"" + data.UCID + "\",\"bind_user_id\":\"" + data.Bind_User_ID
-                            + "\",\"bind_user_type\":\"" + data.Bind_User_Type + "\"},");
+                            + "\",\"nettype\":\"" + ClientPath.STATISTICS_DATA_NETTYPE + "\",\"ip\":\"" + "" + "\",\"action\":\"" + HttpUtility.JavaScriptStringEncode(data.Action) + "\",\"a1\":\"" + HttpUtility.JavaScriptStringEncode(data.A1)
+                            + "\",\"a2\":\"" + HttpUtility.JavaScriptStringEncode(data.A2) + "\",\"a3\":\"" + HttpUtility.JavaScriptStringEncode(data.A3) + "\",\"region\":\"" + HttpUtility.JavaScriptStringEncode(data.Region) + "\",\"p1\":\"" + HttpUtility.JavaScriptStringEncode(data.P1)
+                            + "\",\"p2\":\"" + HttpUtility.JavaScriptStringEncode(data.P2) + "\",\"p3\":\"" + HttpUtility.JavaScriptStringEncode(data.P3) + "\",\"position\":\"" + HttpUtility.JavaScriptStringEncode(data.Position) + "\",\"ad\":\"" + HttpUtility.JavaScriptStringEncode(data.AD)
+                            + "\",\"ad_position\":\"" + HttpUtility.JavaScriptStringEncode(data.AD_Position) + "\",\"ucid\":\"" + HttpUtility.JavaScriptStringEncode(data.UCID) + "\",\"bind_user_id\":\"" + HttpUtility.JavaScriptStringEncode(data.Bind_User_ID)
+                            + "\",\"bind_user_type\":\"" + HttpUtility.JavaScriptStringEncode(data.Bind_User_Type) + "\"},");
 
                     count++;
                 }
