@@ -159,12 +159,12 @@ namespace Tests
         public void SingleStatisticsReturnsTheReplyOfASignedRecord()
         {
             SynchronizationContext.SetSynchronizationContext(null);
-            string reply = SingleStatistics.Statistics(SingleStatistics.CHANNEL_NAME, "游戏", SingleStatistics.STATISTICS_TYPE_START_GAME, "g6");
+            string reply = SingleStatistics.Statistics(SingleStatistics.CHANNEL_NAME, "\"游戏\" 2", SingleStatistics.STATISTICS_TYPE_START_GAME, "g6");
             Assert.Equal("{\"code\":0,\"signOk\":true}", reply);
             lock (server.Installs)
             {
                 Dictionary<string, object> install = server.Installs.Last();
-                Assert.Equal(new object[] { "9game", "游戏", "g6", "3" }, new[] { install["channelName"], install["gameName"], install["gameId"], install["type"] });
+                Assert.Equal(new object[] { "9game", "\"游戏\" 2", "g6", "3" }, new[] { install["channelName"], install["gameName"], install["gameId"], install["type"] });
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 
 using ToolKitsLib.Encrypt;
 using ToolKitsLib.SystemLib;
@@ -49,8 +50,8 @@ namespace StatisticsLib
                 // tick share an id.
                 DateTime time = DateTime.Now;//可靠性保证 
 
-                string data = "{\"id\":" + time.Ticks.ToString() + ",\"encrypt\": \"md5\",\"sign\": \"" + signStr + "\", \"data\": {\"channelName\": \"" + channelName +
-                    "\", \"gameId\": \"" + gameID + "\", \"gameName\": \"" + gameName + "\", \"mac\": \"" + mac + "\", \"os\": \"" + os + "\", \"type\": \"" + type.ToString()
+                string data = "{\"id\":" + time.Ticks.ToString() + ",\"encrypt\": \"md5\",\"sign\": \"" + signStr + "\", \"data\": {\"channelName\": \"" + HttpUtility.JavaScriptStringEncode(channelName) +
+                    "\", \"gameId\": \"" + HttpUtility.JavaScriptStringEncode(gameID) + "\", \"gameName\": \"" + HttpUtility.JavaScriptStringEncode(gameName) + "\", \"mac\": \"" + mac + "\", \"os\": \"" + os + "\", \"type\": \"" + type.ToString()
                     + "\"}, \"client\": {\"caller\": \"" + ClientPath.CLIENT_NETWORK_CALLER + "\"}}";
                 // This blocks the calling thread until the POST returns.
                 backInfo = HttpWebResponseUtility.HttpPost(ClientPath.CLIENT_SINGLE_STATISTICS_URL, data);
