@@ -97,11 +97,12 @@ namespace StatisticsLib
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\猩猩助手", true);
                 // A missing key or value throws here and is caught, so the method returns null.
                 // Any value whose length is not 36 also gives null; a standard GUID string is 32
                 // hex digits plus 4 hyphens, which is 36.
-                string guid = key.GetValue("GUID").ToString();
+                string guid;
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\猩猩助手", true))
+                    guid = key.GetValue("GUID").ToString();
                 if (guid.Length != 36)
                 {
                     return null;
@@ -125,8 +126,8 @@ namespace StatisticsLib
         {
             try
             {
-                RegistryKey Key0 = Registry.CurrentUser.CreateSubKey(@"Software\猩猩助手");
-                Key0.SetValue("GUID", guid);
+                using (RegistryKey Key0 = Registry.CurrentUser.CreateSubKey(@"Software\猩猩助手"))
+                    Key0.SetValue("GUID", guid);
             }
             catch (System.Exception ex)
             {
