@@ -126,8 +126,8 @@ namespace StatisticsLib
         {
             try
             {
-                using (RegistryKey Key0 = Registry.CurrentUser.CreateSubKey(@"Software\猩猩助手"))
-                    Key0.SetValue("GUID", guid);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\猩猩助手"))
+                    key.SetValue("GUID", guid);
             }
             catch (System.Exception ex)
             {
