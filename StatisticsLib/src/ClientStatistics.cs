@@ -190,7 +190,7 @@ namespace StatisticsLib
             }
             catch (System.Exception ex)
             {
-                Logger.ShowLogMsg("Statistics_Platform_Bottom_LocalApp", ex.Message);
+                Logger.ShowLogMsg("Statistics_Platform_Bottom_NativeApp", ex.Message);
                 return false;
             }
         }
